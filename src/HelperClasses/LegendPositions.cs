@@ -1,0 +1,12 @@
+namespace WinFormsLibrary1.HelperClasses;
+
+/// <summary>
+/// Four legend sides.
+/// </summary>
+public enum LegendPositions
+{
+    Top,
+    Bottom,
+    Left,
+    Right
+}

@@ -1,0 +1,119 @@
+using System.ComponentModel;
+using System.Text;
+using OxyPlot;
+using OxyPlot.Series;
+using OxyPlot.WindowsForms;
+using MigraDoc;
+using MigraDoc.DocumentObjectModel;
+using MigraDoc.Rendering;
+using OxyPlot.Legends;
+using WinFormsLibrary1.HelperClasses;
+
+namespace WinFormsLibrary1;
+
+public partial class PDFHistogram : Component
+{
+    public PDFHistogram()
+    {
+        InitializeComponent();
+        // Registers code-page encodings once per process; PDFsharp needs them to write text. The
+        // container constructor skips this step.
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+    }
+
+    public PDFHistogram(IContainer container)
+    {
+        container.Add(this);
+
+        InitializeComponent();
+    }
+
+    /// <summary>
+    /// Создание pdf документа с диграммой
+    /// </summary>
+    /// <param name="filePath">Путь к файлу</param>
+    /// <param name="documentTitle">Заголовок документа</param>
+    /// <param name="chartTitle">Загловок диаграммы</param>
+    /// <param name="legendPosition">Расположение легенды</param>
+    /// <param name="chartData">Данные диаграммы</param>
+    public void CreateHistogramPdf(string filePath, string documentTitle, string chartTitle,
+        LegendPosition legendPosition, List<ChartData> chartData)
+    {
+        if (string.IsNullOrEmpty(filePath))
+            throw new ArgumentException("Путь к файлу не должен быть пустым.");
+        if (string.IsNullOrEmpty(documentTitle))
+            throw new ArgumentException("Название документа не должно быть пустым.");
+        if (string.IsNullOrEmpty(chartTitle))
+            throw new ArgumentException("Заголовок диаграммы не должен быть пустым.");
+        if (chartData == null || chartData.Count == 0)
+            throw new ArgumentException("Набор данных не должен быть пустым.");
+        // Every series must have a name and at least one value, or the whole call fails before any
+        // file is written.
+        foreach (var series in chartData)
+        {
+            if (string.IsNullOrEmpty(series.SeriesName) || series.Data == null || series.Data.Count == 0)
+                throw new ArgumentException($"Набор данных для серии '{series.SeriesName}' некорректен.");
+        }
+
+        var plotModel = new PlotModel { Title = chartTitle };
+        foreach (var series in chartData)
+        {
+            var barSeries = new BarSeries { Title = series.SeriesName };
+            // Only the values are plotted; the dictionary keys never reach the chart, and bars
+            // follow the dictionary's enumeration order.
+            foreach (var item in series.Data)
+            {
+                barSeries.Items.Add(new BarItem(item.Value));
+            }
+            plotModel.Series.Add(barSeries);
+        }
+
+        // The legend sits outside the plot area at the given position, listed vertically.
+        AddLegend(plotModel, legendPosition);
+
+        var pngExporter = new PngExporter { Width = 600, Height = 400 };
+        using (var ms = new MemoryStream())
+        {
+            pngExporter.Export(plotModel, ms);
+            // The chart goes through a fixed file name in the current working directory, so two
+            // calls at once would overwrite each other's image.
+            File.WriteAllBytes("chart.png", ms.ToArray());
+        }
+
+        var document = new Document();
+        document.Info.Title = documentTitle;
+        document.Info.Subject = "Гистограмма";
+        var section = document.AddSection();
+
+        section.AddParagraph(chartTitle, "Heading1");
+        // MigraDoc reads the image only when rendering, so the file must still exist until
+        // RenderDocument has finished.
+        var image = section.AddImage("chart.png");
+        // Width is fixed at 15 cm; height scales with the 600 by 400 pixel image.
+        image.Width = Unit.FromCentimeter(15);
+
+        var renderer = new PdfDocumentRenderer(true) { Document = document };
+        renderer.RenderDocument();
+        renderer.PdfDocument.Save(filePath);
+
+        // Reached only on success; if rendering or saving throws, chart.png stays on disk.
+        File.Delete("chart.png");
+    }
+
+    /// <summary>
+    /// Добавляет легенду
+    /// </summary>
+    private void AddLegend(PlotModel plotModel, LegendPosition legendPosition)
+    {
+
+        var legend = new Legend
+        {
+            LegendPlacement = LegendPlacement.Outside,
+            LegendPosition = legendPosition,
+            LegendOrientation = LegendOrientation.Vertical
+        };
+
+        plotModel.Legends.Add(legend);
+    }
+
+}
