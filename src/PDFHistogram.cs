@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Text;
 using OxyPlot;
+using OxyPlot.Axes;
 using OxyPlot.Series;
 using OxyPlot.WindowsForms;
 using MigraDoc;
@@ -56,14 +57,18 @@ public partial class PDFHistogram : Component
         }
 
         var plotModel = new PlotModel { Title = chartTitle };
+        // The keys are the categories, each shown once in the order first met.
+        var categories = chartData.SelectMany(series => series.Data.Keys).Distinct().ToList();
+        var categoryAxis = new CategoryAxis { Position = AxisPosition.Left };
+        categoryAxis.Labels.AddRange(categories);
+        plotModel.Axes.Add(categoryAxis);
         foreach (var series in chartData)
         {
             var barSeries = new BarSeries { Title = series.SeriesName };
-            // Only the values are plotted; the dictionary keys never reach the chart, and bars
-            // follow the dictionary's enumeration order.
+            // Each value stands at its own key's category.
             foreach (var item in series.Data)
             {
-                barSeries.Items.Add(new BarItem(item.Value));
+                barSeries.Items.Add(new BarItem(item.Value, categories.IndexOf(item.Key)));
             }
             plotModel.Series.Add(barSeries);
         }

@@ -43,7 +43,7 @@ public partial class PDFTableCustom : Component
 
         foreach (var column in settings.Columns)
         {
-            // Width is in centimetres; mergeWidth is never read here.
+            // Width is in centimetres.
             var width = column.width;
 
             var tableColumn = table.AddColumn(Unit.FromCentimeter(width));
@@ -58,6 +58,7 @@ public partial class PDFTableCustom : Component
         {
             var header = settings.Columns[i].title;
             headerRow.Cells[i].AddParagraph(header);
+            headerRow.Cells[i].MergeRight = settings.Columns[i].mergeWidth;
             headerRow.Cells[i].Format.Font.Bold = true;
             headerRow.Cells[i].Format.Alignment = ParagraphAlignment.Center;
         }

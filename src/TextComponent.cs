@@ -42,11 +42,10 @@ namespace WinFormsLibrary1
             {
                 if(!checkBox1.Checked)
                 {
-                    // Empty or unparseable text leaves result at 0, not -1, so it returns 0; only
-                    // typed "-1" throws.
+                    // Empty or unparseable text throws.
                     int result = -1;
                     bool isNum = int.TryParse(textBox1.Text, out result);
-                    if (result == -1)
+                    if (!isNum)
                         throw new Error("Несоответсвие");
                     return result;
                 }

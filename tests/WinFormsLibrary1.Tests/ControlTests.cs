@@ -66,6 +66,14 @@ public class ControlTests : IDisposable
         Assert.True(box.ReadOnly);
     }
 
+    [Fact]
+    public void TextComponent_TextThatIsNoNumberIsAnError()
+    {
+        var field = Show(new TextComponent());
+        field.Controls.OfType<TextBox>().Single().Text = "12a";
+        Assert.Equal("Несоответсвие", Assert.Throws<Error>(() => field.TextValue).Message);
+    }
+
     /// <summary>
     /// Raises KeyPress on the box as typing does; true when the key gets through.
     /// </summary>

@@ -106,6 +106,18 @@ public class PDFTableCustomTests : PdfTest
     }
 
     [Fact]
+    public void GeneratePDFWithHead_HeaderCellSpansMergeWidthColumns()
+    {
+        var settings = Settings(("Студент", 2, "Number", 1), ("Скрытый", 5, "FullName", 0), ("Группа", 3, "Group", 0));
+        new PDFTableCustom().GeneratePDFWithHead(settings);
+
+        var text = Text(settings.FilePath);
+        Assert.Contains("Студент", text);
+        Assert.Contains("Иванов Иван", text);
+        Assert.DoesNotContain("Скрытый", text);
+    }
+
+    [Fact]
     public void GeneratePDFWithHead_RejectsUnknownProperty()
     {
         var settings = Settings(("Номер", 2, "Number", 0), ("Рост", 2, "Height", 0));
@@ -127,14 +139,15 @@ public class PDFHistogramTests : PdfTest
     }
 
     /// <summary>
-    /// The bytes of the one image on the first page.
+    /// The bytes of the one image on the first page: its colours, then its transparency.
     /// </summary>
     private static byte[] Image(string path)
     {
         var page = PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages[0];
-        return page.Resources.Elements.GetDictionary("/XObject")!.Elements.Values
+        var image = page.Resources.Elements.GetDictionary("/XObject")!.Elements.Values
             .Select(item => (PdfDictionary)((PdfSharp.Pdf.Advanced.PdfReference)item!).Value)
-            .Single(item => item.Elements.GetName("/Subtype") == "/Image").Stream.Value;
+            .Single(item => item.Elements.GetName("/Subtype") == "/Image");
+        return image.Stream.Value.Concat(image.Elements.GetDictionary("/SMask")!.Stream.Value).ToArray();
     }
 
     [Fact]
@@ -146,6 +159,17 @@ public class PDFHistogramTests : PdfTest
         Assert.Contains("Студенты по курсам", Text(path));
         Assert.NotEmpty(Image(path));
         Assert.False(System.IO.File.Exists(File("chart.png")));
+    }
+
+    [Fact]
+    public void CreateHistogramPdf_PlacesValuesByKeyAndShowsKeys()
+    {
+        var ordered = Image(Chart("ordered.pdf", Series("А", ("1", 2), ("2", 5)), Series("Б", ("1", 2), ("2", 5))));
+        var reordered = Image(Chart("reordered.pdf", Series("А", ("1", 2), ("2", 5)), Series("Б", ("2", 5), ("1", 2))));
+        var renamed = Image(Chart("renamed.pdf", Series("А", ("x", 2), ("y", 5)), Series("Б", ("x", 2), ("y", 5))));
+
+        Assert.Equal(ordered, reordered);
+        Assert.NotEqual(ordered, renamed);
     }
 
     [Fact]
