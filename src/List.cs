@@ -48,9 +48,9 @@ namespace WinFormsLibrary1
             }
             set
             {
-                // Null or empty values are ignored; otherwise this renames the first selected item
-                // and needs one to be selected.
-                if (value != null && !value.Equals(string.Empty))
+                // Null or empty values, and a list with no selection, are ignored; otherwise this
+                // renames the first selected item.
+                if (value != null && !value.Equals(string.Empty) && listView1.SelectedItems.Count > 0)
                 {
                     listView1.SelectedItems[0].Text = value;
                 }

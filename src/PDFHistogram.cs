@@ -17,8 +17,7 @@ public partial class PDFHistogram : Component
     public PDFHistogram()
     {
         InitializeComponent();
-        // Registers code-page encodings once per process; PDFsharp needs them to write text. The
-        // container constructor skips this step.
+        // Registers code-page encodings once per process; PDFsharp needs them to write text.
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
     }
 
@@ -27,6 +26,7 @@ public partial class PDFHistogram : Component
         container.Add(this);
 
         InitializeComponent();
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
     }
 
     /// <summary>

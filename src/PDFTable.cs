@@ -12,7 +12,7 @@ public partial class PDFTable : Component
     public PDFTable()
     {
         InitializeComponent();
-        // Registers code-page encodings that PDFsharp needs; the container constructor omits this.
+        // Registers code-page encodings that PDFsharp needs.
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
     }
 
@@ -21,6 +21,7 @@ public partial class PDFTable : Component
         container.Add(this);
 
         InitializeComponent();
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
     }
 
     /// <summary>

@@ -21,6 +21,7 @@ public partial class PDFTableCustom : Component
         container.Add(this);
 
         InitializeComponent();
+        Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
     }
 
     public void GeneratePDFWithHead<T>(PDFTableSettings<T> settings)

@@ -97,8 +97,10 @@ namespace WinFormsLibrary1
                 if (property != null)
                 {
                     var value = selectedRow.Cells[column.Index].Value;
-                    // A cell holding null becomes null, which fails for value-type properties.
-                    property.SetValue(obj, Convert.ChangeType(value, property.PropertyType));
+                    // A nullable property takes its underlying type, or null from a cell holding
+                    // null; a null cell fails for other value-type properties.
+                    var type = Nullable.GetUnderlyingType(property.PropertyType);
+                    property.SetValue(obj, value == null && type != null ? null : Convert.ChangeType(value, type ?? property.PropertyType));
                 }
             }
             return obj;

@@ -31,6 +31,8 @@ public class ControlTests : IDisposable
         Assert.Equal(string.Empty, list.SelectedItem);
 
         var view = list.Controls.OfType<ListView>().Single();
+        list.SelectedItem = "Сидоров";
+        Assert.Equal(new[] { "Иванов", "Петров" }, view.Items.Cast<ListViewItem>().Select(item => item.Text));
         view.Items[1].Selected = true;
         Assert.Equal("Петров", list.SelectedItem);
         Assert.True(changes > 0);
@@ -112,6 +114,18 @@ public class ControlTests : IDisposable
 
         table.ClearRows();
         Assert.Equal(0, table.dataGridView1.Rows.Count);
+
+        table.ConfigureColumns(new List<(string, string, float)> { ("Оценка", "Mark", 1) });
+        table.FillData(new List<Grade> { new Grade { Mark = 5 }, new Grade() });
+        table.SelectedRowIndex = 0;
+        Assert.Equal(5, table.GetSelectedObject<Grade>().Mark);
+        table.SelectedRowIndex = 1;
+        Assert.Null(table.GetSelectedObject<Grade>().Mark);
+    }
+
+    public class Grade
+    {
+        public int? Mark { get; set; }
     }
 
     [Fact]
