@@ -77,12 +77,12 @@ public partial class PDFHistogram : Component
         AddLegend(plotModel, legendPosition);
 
         var pngExporter = new PngExporter { Width = 600, Height = 400 };
+        // The chart goes through a file of this call's own in the current working directory.
+        var chartFile = $"chart-{Guid.NewGuid():N}.png";
         using (var ms = new MemoryStream())
         {
             pngExporter.Export(plotModel, ms);
-            // The chart goes through a fixed file name in the current working directory, so two
-            // calls at once would overwrite each other's image.
-            File.WriteAllBytes("chart.png", ms.ToArray());
+            File.WriteAllBytes(chartFile, ms.ToArray());
         }
 
         var document = new Document();
@@ -93,16 +93,21 @@ public partial class PDFHistogram : Component
         section.AddParagraph(chartTitle, "Heading1");
         // MigraDoc reads the image only when rendering, so the file must still exist until
         // RenderDocument has finished.
-        var image = section.AddImage("chart.png");
+        var image = section.AddImage(chartFile);
         // Width is fixed at 15 cm; height scales with the 600 by 400 pixel image.
         image.Width = Unit.FromCentimeter(15);
 
         var renderer = new PdfDocumentRenderer(true) { Document = document };
-        renderer.RenderDocument();
-        renderer.PdfDocument.Save(filePath);
-
-        // Reached only on success; if rendering or saving throws, chart.png stays on disk.
-        File.Delete("chart.png");
+        try
+        {
+            renderer.RenderDocument();
+            renderer.PdfDocument.Save(filePath);
+        }
+        finally
+        {
+            // The image is removed whether or not rendering and saving succeed.
+            File.Delete(chartFile);
+        }
     }
 
     /// <summary>

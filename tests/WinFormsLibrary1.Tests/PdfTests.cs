@@ -12,7 +12,7 @@ using Xunit;
 namespace WinFormsLibrary1.Tests;
 
 /// <summary>
-/// Runs each test in a temporary working folder, where PDFHistogram also writes its chart.png.
+/// Runs each test in a temporary working folder, where PDFHistogram also writes its chart image.
 /// </summary>
 public abstract class PdfTest : IDisposable
 {
@@ -158,7 +158,7 @@ public class PDFHistogramTests : PdfTest
         Assert.Equal("Отчёт", PdfReader.Open(path, PdfDocumentOpenMode.Import).Info.Title);
         Assert.Contains("Студенты по курсам", Text(path));
         Assert.NotEmpty(Image(path));
-        Assert.False(System.IO.File.Exists(File("chart.png")));
+        Assert.Equal(new[] { path }, Directory.GetFiles(folder));
     }
 
     [Fact]
