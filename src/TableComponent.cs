@@ -122,16 +122,16 @@ namespace WinFormsLibrary1
 
             foreach (var item in objects)
             {
-                List<object?> tmp = new List<object?>();
+                List<object?> values = new List<object?>();
                 PropertyInfo[] properties = typeof(T).GetProperties();
                 for (int i = 0; i < columns.Count; i++)
                 {
                     // Cell values follow column order; First throws if a column's DataPropertyName
                     // matches no property of T.
-                    IEnumerable<PropertyInfo> propert = properties.Where(p => p.Name == columns[i].DataPropertyName);
-                    tmp.Add(propert.First().GetValue(item));
+                    IEnumerable<PropertyInfo> matches = properties.Where(p => p.Name == columns[i].DataPropertyName);
+                    values.Add(matches.First().GetValue(item));
                 }
-                dataGridView1.Rows.Add(tmp.ToArray());
+                dataGridView1.Rows.Add(values.ToArray());
             }
 
         }
