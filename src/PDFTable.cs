@@ -58,7 +58,7 @@ public partial class PDFTable : Component
             int columnCount = tableData.GetLength(1);
             for (int i = 0; i < columnCount; i++)
             {
-                Column column = table.AddColumn(Unit.FromCentimeter(3));
+                table.AddColumn(Unit.FromCentimeter(3));
             }
 
 

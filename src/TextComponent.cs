@@ -63,7 +63,7 @@ namespace WinFormsLibrary1
                 else
                 {
                     checkBox1.Checked = false;
-                    textBox1.Text = ((int)value).ToString();
+                    textBox1.Text = value.ToString();
                 }
             }
         }
